@@ -70,7 +70,7 @@ namespace UnityEngine {
 			loader(Application.loadedLevel);
 		}
 
-		internal static Coroutine Start (MonoBehaviour owner, IEnumerator routine) {
+		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine) {
 			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			Step(c);
 			return c;

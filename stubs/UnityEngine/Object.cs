@@ -35,12 +35,9 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		// Takes an object out of the scene, or a component off its object.
+		// Takes an object out of the scene.
 		public static void Destroy (Object obj) {
-			if (obj is GameObject)
-				Engine.Leave((GameObject)obj);
-			else
-				((Component)obj).gameObject.components.Remove((Component)obj);
+			Engine.Leave((GameObject)obj);
 		}
 	}
 
@@ -185,7 +182,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.Start(this, routine); }
+		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 	}
 
 	public class Transform : Component {
