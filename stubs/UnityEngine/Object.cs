@@ -63,12 +63,12 @@ namespace UnityEngine {
 			Engine.scene.Add(this);
 		}
 
-		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return activeSelf && parentActive; } }
+		bool parentActive { get { return transform.parent == null || transform.parent.gameObject.activeInHierarchy; } }
 
 		public void SetActive (bool value) {
 			if (value == activeSelf)
 				return;
-			bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
 			if (!value && parentActive)
 				Message(this, "OnDisable");
 			activeSelf = value;
