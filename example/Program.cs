@@ -153,8 +153,8 @@ public static class Program {
 			return string.Format("scene {0}: music {1}, sound {2}", Application.loadedLevel,
 				GameObject.Find("bgmusic").GetComponent<AudioSource>().isPlaying ? "playing" : "stopped", PlayerPrefs.GetInt("sesdurum"));
 		Transform player = GameObject.Find("Player").transform;
-		string status = string.Format("scene 2: health {0}, speed {1}, gear \"{2}\" \"{3}\"", GameObject.Find("canbar").GetComponent<EnergyBar>()._valueCurrent,
-			Label("hiz"), Label("vites"), Label("hangivites"));
+		string status = string.Format("scene 2: health {0}, speed {1}, gear \"{2}\"", GameObject.Find("canbar").GetComponent<EnergyBar>()._valueCurrent,
+			Label("hiz"), Label("hangivites"));
 		foreach (string name in new[] { "kopek", "duran kopek", "zombi kopek" }) {
 			GameObject dog = GameObject.Find(name);
 			if (dog == null) {

@@ -36,7 +36,7 @@ public class MotorGUI : MonoBehaviour
 		// At speed 1 or below this always shows N whatever the gear. A gear of zero or below while
 		// moving shows R.
 		if (gearst > 0 && motorControl.speed > 1) {
-			vites.text = gearst.ToString ();
+			hangivites.text = gearst.ToString ();
 		} else if (motorControl.speed > 1) {
 			hangivites.text = "R";
 			hangivites.color = Color.red;

@@ -45,6 +45,7 @@ public class ZombieCtrl : MonoBehaviour {
 			isWalking = true;
 			isAtking = false;
 		}else{
+			isWalking = false;
 			isAtking = true;
 		}
 		

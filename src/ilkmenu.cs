@@ -24,7 +24,7 @@ public class ilkmenu : MonoBehaviour {
 		GameObject h = GameObject.Find("tiklamasesi");
 		tiklamasesi = h.GetComponent<AudioSource>();
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		ekranwidth = Screen.height;  
+		ekranwidth = Screen.width;  
 		rectarkaplan = new Rect(0, 0, 800, 480);
 
 		// Rect Main Menu

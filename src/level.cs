@@ -140,7 +140,7 @@ public class level : MonoBehaviour {
 		{
 			if(GUI.Button(rectlevel2, "2"))
 			{
-				Application.LoadLevel(2);
+				Application.LoadLevel(3);
 			}
 		}
 		else

@@ -45,23 +45,23 @@ public class JobTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("muzikdurum"));
 		Assert.True(music.isPlaying);
 
-		Scenes.Tap(470, 30);
+		Scenes.Tap(780, 30);
 		Assert.False(music.isPlaying);
 		Assert.Equal(0, PlayerPrefs.GetInt("muzikdurum"));
 		Assert.Same(menu.muzik2Texture, menu.muzikTexture);
 		Assert.True(click.isPlaying);
-		Scenes.Tap(470, 30);
+		Scenes.Tap(780, 30);
 		Assert.True(music.isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("muzikdurum"));
 		Assert.Same(menu.muzik1Texture, menu.muzikTexture);
 
 		click.Stop();
-		Scenes.Tap(400, 30);
+		Scenes.Tap(720, 30);
 		Assert.Equal(0, PlayerPrefs.GetInt("sesdurum"));
 		Assert.Same(menu.ses2Texture, menu.sesTexture);
 		Assert.True(click.isPlaying);
 		click.Stop();
-		Scenes.Tap(400, 30);
+		Scenes.Tap(720, 30);
 		Assert.Equal(1, PlayerPrefs.GetInt("sesdurum"));
 		Assert.Same(menu.ses1Texture, menu.sesTexture);
 		Assert.False(click.isPlaying);
@@ -71,16 +71,16 @@ public class JobTests {
 	public void MainMenuOtherAndRateOnlyClickQuitQuitsPlayLoadsLevelSelect () {
 		Load(0);
 		AudioSource click = Get<AudioSource>("tiklamasesi");
-		Scenes.Tap(400, 200);
+		Scenes.Tap(720, 200);
 		Assert.True(click.isPlaying);
 		click.Stop();
-		Scenes.Tap(400, 270);
+		Scenes.Tap(720, 270);
 		Assert.True(click.isPlaying);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.False(Engine.quit);
-		Scenes.Tap(400, 350);
+		Scenes.Tap(720, 350);
 		Assert.True(Engine.quit);
-		Scenes.Tap(400, 120);
+		Scenes.Tap(720, 120);
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
@@ -294,7 +294,12 @@ public class JobTests {
 	public void SpeedAndGearShowGearWhileMovingRedRInReverseAndGreenNWhenStill () {
 		Load(2);
 		MotorControl motor = Get<MotorControl>("Player");
-		Text gear = Get<Text>("vites"), reverseOrNeutral = Get<Text>("hangivites");
+		Text gear = Get<Text>("hangivites");
+		motor.currentGear = 2;
+		motor.speed = 1;
+		Engine.Frame();
+		Assert.Equal("N", gear.text);
+		Assert.Equal(new Color(0, 255, 0), gear.color);
 		motor.speed = 12.9f;
 		motor.currentGear = 3;
 		Engine.Frame();
@@ -302,14 +307,8 @@ public class JobTests {
 		Assert.Equal("3", gear.text);
 		motor.currentGear = 0;
 		Engine.Frame();
-		Assert.Equal("R", reverseOrNeutral.text);
-		Assert.Equal(Color.red, reverseOrNeutral.color);
-		motor.currentGear = 2;
-		motor.speed = 1;
-		Engine.Frame();
-		Assert.Equal("N", reverseOrNeutral.text);
-		Assert.Equal(new Color(0, 255, 0), reverseOrNeutral.color);
-		Assert.Equal("3", gear.text);
+		Assert.Equal("R", gear.text);
+		Assert.Equal(Color.red, gear.color);
 	}
 
 	[Fact]
