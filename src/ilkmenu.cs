@@ -19,10 +19,8 @@ public class ilkmenu : MonoBehaviour {
 	AudioSource tiklamasesi;
 	void Start () {
 
-		GameObject g = GameObject.Find("bgmusic");
-		audioSource = g.GetComponent<AudioSource>();
-		GameObject h = GameObject.Find("tiklamasesi");
-		tiklamasesi = h.GetComponent<AudioSource>();
+		audioSource = GameObject.Find("bgmusic").GetComponent<AudioSource>();
+		tiklamasesi = GameObject.Find("tiklamasesi").GetComponent<AudioSource>();
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		ekranwidth = Screen.width;  
 		rectarkaplan = new Rect(0, 0, 800, 480);

@@ -22,8 +22,7 @@ public class kopekanimasyon : MonoBehaviour
 		// A random start phase stops several dogs from idling in lockstep.
 		_animation["idle_03"].normalizedTime = Random.value;
 	
-		GameObject goject = GameObject.FindGameObjectWithTag("Player");
-		motor = goject.transform;
+		motor = GameObject.FindGameObjectWithTag("Player").transform;
 
 		kontrol = GameObject.Find("Kodlar").GetComponent<menu>();
 	}

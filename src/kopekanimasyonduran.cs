@@ -16,8 +16,7 @@ public class kopekanimasyonduran : MonoBehaviour
 		_animation.Play("idle_03");
 		_animation["idle_03"].normalizedTime = Random.value;
 		
-		GameObject goject = GameObject.FindGameObjectWithTag("Player");
-		motor = goject.transform;
+		motor = GameObject.FindGameObjectWithTag("Player").transform;
 	}
 
 	void  Start() 
@@ -27,8 +26,7 @@ public class kopekanimasyonduran : MonoBehaviour
 		_animation.Play("idle_03");
 		_animation["idle_03"].normalizedTime = Random.value;
 	
-		GameObject goject = GameObject.FindGameObjectWithTag("Player");
-		motor = goject.transform;
+		motor = GameObject.FindGameObjectWithTag("Player").transform;
 	}
 	
 	void Update () 

@@ -27,8 +27,7 @@ public class kopekhareketi : MonoBehaviour
 
 	void Start () 
 	{
-		GameObject goject = GameObject.FindGameObjectWithTag("Player");
-		motor = goject.transform;
+		motor = GameObject.FindGameObjectWithTag("Player").transform;
 		_controller = GetComponent<CharacterController>();
 		
 		parkyeri = GameObject.Find("Player").GetComponent<kopekzarar>();

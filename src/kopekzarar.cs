@@ -14,8 +14,7 @@ public class kopekzarar : MonoBehaviour
         
     }
     void Start()
-    { GameObject h = GameObject.Find("canbar");
-        canbar = h.GetComponent<EnergyBar>();
+    { canbar = GameObject.Find("canbar").GetComponent<EnergyBar>();
         kodlar = GameObject.Find("Kodlar").GetComponent<menu>();
         
 

@@ -39,10 +39,8 @@ public class level : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject g = GameObject.Find("bgmusic");
-		audioSource = g.GetComponent<AudioSource>();
-		GameObject h = GameObject.Find("tiklamasesi");
-		tiklamasesi = h.GetComponent<AudioSource>();
+		audioSource = GameObject.Find("bgmusic").GetComponent<AudioSource>();
+		tiklamasesi = GameObject.Find("tiklamasesi").GetComponent<AudioSource>();
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		ekranwidth = Screen.height;  
 		rectarkaplan = new Rect(0, 0, 800, 480);

@@ -27,8 +27,7 @@ public class zombianimasyon : MonoBehaviour
  
         // put some random variation into the animations.
         _animation["attack"].normalizedTime = Random.value;   
-        GameObject p = GameObject.FindGameObjectWithTag("Player");
-        motor = p.transform;
+        motor = GameObject.FindGameObjectWithTag("Player").transform;
 
       
     }
