@@ -17,7 +17,7 @@ public class kopekhareketi : MonoBehaviour
 	private float tarX, tarZ;
 	private float dampX, dampZ;
 
-	private kopekzarar parkyeri;
+	private kopekzarar zarar;
 
 	private float minTarX = 1.0f, maxTarX = 10.0f;
 	private float minTarZ = 1.0f, maxTarZ = 10.0f;
@@ -30,7 +30,7 @@ public class kopekhareketi : MonoBehaviour
 		motor = GameObject.FindGameObjectWithTag("Player").transform;
 		_controller = GetComponent<CharacterController>();
 		
-		parkyeri = GameObject.Find("Player").GetComponent<kopekzarar>();
+		zarar = GameObject.Find("Player").GetComponent<kopekzarar>();
 		kontrol = GameObject.Find("Kodlar").GetComponent<menu>();
 	}
 	
@@ -72,7 +72,7 @@ public class kopekhareketi : MonoBehaviour
 			_controller.Move( trans * Time.deltaTime * 2);
 
 			// Damage is requested on every frame the dog stays within 2 units.
-			parkyeri.zararveruzak();
+			zarar.zararveruzak();
 		}
 		else if(distance < 50.0f)
 		{
