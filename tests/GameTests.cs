@@ -6,10 +6,10 @@ using Xunit;
 // The engine stand-in keeps one scene for the whole run, so the tests take turns.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of the game, in the example's scenes, with the branches each job rests on.
-public class JobTests {
+// One test for each thing the game does, in the example's scenes, with the branches each rests on.
+public class GameTests {
 
-	public JobTests () {
+	public GameTests () {
 		PlayerPrefs.DeleteAll();
 		Engine.loader = Scenes.Build;
 		Engine.quit = false;
